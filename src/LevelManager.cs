@@ -87,22 +87,22 @@ public class LevelManager : MonoBehaviour
 
     public void btn_MainMenu_Shop()
     {
-        SceneManager.LoadScene("");
+        SceneManager.LoadScene("Shop");
     }
 
     public void btn_MainMenu_Help()
     {
-        SceneManager.LoadScene("");
+        SceneManager.LoadScene("Help");
     }
 
     public void btn_MainMenu_SoundOff()
     {
-        SceneManager.LoadScene("");
+        GameObject.Find("Sound(Clone)").GetComponent<Sound>().stop();
     }
 
     public void btn_MainMenu_SoundOn()
     {
-        SceneManager.LoadScene("");
+        GameObject.Find("Sound(Clone)").GetComponent<Sound>().start();
     }
     #endregion
     #region BasicFunctions

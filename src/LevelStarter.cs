@@ -40,11 +40,10 @@ public class LevelStarter : MonoBehaviour
         if (id == 0)
         {
             // Stage 1 always keeps its first button as set in the scene. Later stages open it only
-            // when every level of the stage before is done, with the level count of the current
-            // stage used for that check.
+            // when every level of the stage before is done.
             if (activeStage != 0)
             {
-                for (int i = 0; i < levelanzahl[activeStage]; i++)
+                for (int i = 0; i < levelanzahl[activeStage - 1]; i++)
                 {
                     if(PlayerPrefs.GetInt("Stage " + activeStage + ":" + (i+1), 0)==1)
                     {
@@ -56,7 +55,7 @@ public class LevelStarter : MonoBehaviour
                     }
                 }
 
-                if(indexFertigeLevel==levelanzahl[activeStage])
+                if(indexFertigeLevel==levelanzahl[activeStage - 1])
                 {
                     buttons[0].GetComponent<Button>().interactable = true;
                 }

@@ -92,6 +92,8 @@ namespace UnityEngine
 
     public class AudioSource : Component
     {
+        [NonSerialized] internal bool awoken;
+        public bool playOnAwake = true;
         public AudioClip clip { get; set; }
         public float pitch { get; set; } = 1f;
         public bool isPlaying { get; private set; }

@@ -13,7 +13,7 @@ namespace UnityEngine
 
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public override string ToString() => ((Vector3)this).ToString();
+        public override string ToString() => $"({x:0.##}, {y:0.##})";
     }
 
     public struct Vector3
