@@ -58,7 +58,7 @@ namespace UnityEngine
     /// <summary>Keeps the angles it is given; the stand-in does not rotate anything.</summary>
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
+        internal Vector3 eulerAngles;
 
         public static Quaternion identity => new Quaternion();
         public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };

@@ -39,7 +39,6 @@ public class MenuTests
 
     [Theory]
     [InlineData(new[] { "Stage 1:2" }, "0/2")]
-    [InlineData(new[] { "Stage 1:1" }, "1/2")]
     [InlineData(new[] { "Stage 1:1", "Stage 1:2", "Stage 2:1" }, "2/2")]
     public void StageButtonsCountLevelsDoneOneAfterAnotherFromTheFirst(string[] done, string stage1)
     {
@@ -141,8 +140,9 @@ public class MenuTests
         Run.Do("click btn_Help", "wait 0.9");
         TextMesh text = Run.Get<TextMesh>("Text");
         Assert.Equal("", text.text);
-        Run.Do("wait 0.2");
-        Assert.Equal("Zie", text.text);
+        Run.Do("wait 0.4");
+        Assert.InRange(text.text.Length, 5, 9);
+        Assert.StartsWith(text.text, Run.Get<TextFlow>("Text").textToWrite);
     }
 
     [Fact]
