@@ -55,8 +55,9 @@ public static partial class Host
                     button.onClick.Invoke();
                     break;
                 case "type":
-                    Find(w[1]).GetComponent<InputField>().text = string.Join(" ", w.Skip(2));
-                    Console.WriteLine(w[1] + " = " + string.Join(" ", w.Skip(2)));
+                    string text = string.Join(" ", w.Skip(2));
+                    Find(w[1]).GetComponent<InputField>().text = text;
+                    Console.WriteLine(w[1] + " = " + text);
                     break;
                 case "press":
                     pressed = Find(string.Join(" ", w.Skip(1).SkipLast(2)));

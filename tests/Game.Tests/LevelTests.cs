@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests
@@ -49,7 +48,7 @@ public class LevelTests
         Assert.Equal(1, PlayerPrefs.GetInt("Stage 1:1"));
         Assert.Equal(1, Shop.coins);
         Run.Do("click btn_Menu", "click btn_Play");
-        Assert.Equal("1/2", GameObject.Find("btn_Stage (1)").GetComponentsInChildren<Text>()[2].text);
+        Assert.Equal("1/2", Run.Progress(1));
     }
 
     [Fact]

@@ -45,8 +45,8 @@ public class MenuTests
         Run.Start();
         foreach (string key in done) PlayerPrefs.SetInt(key, 1);
         Run.Do("click btn_Play");
-        Assert.Equal(stage1, GameObject.Find("btn_Stage (1)").GetComponentsInChildren<Text>()[2].text);
-        Assert.Equal(done.Length == 3 ? "1/1" : "0/1", GameObject.Find("btn_Stage (2)").GetComponentsInChildren<Text>()[2].text);
+        Assert.Equal(stage1, Run.Progress(1));
+        Assert.Equal(done.Length == 3 ? "1/1" : "0/1", Run.Progress(2));
     }
 
     [Fact]

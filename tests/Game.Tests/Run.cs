@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 /// <summary>Drives the host as a user does: a fresh start, then typed commands.</summary>
 static class Run
@@ -21,6 +22,7 @@ static class Run
     public static void Level1_1() => Do("click btn_Play", "click btn_Stage (1)", "click btn_Level (1)");
 
     public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
+    public static string Progress(int stage) => GameObject.Find("btn_Stage (" + stage + ")").GetComponentsInChildren<Text>()[2].text;
     public static string Scene => SceneManager.GetActiveScene().name;
     public static int Count(string name) => GameObject.All().Count(g => g.name == name);
 }
