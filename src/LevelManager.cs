@@ -59,13 +59,14 @@ public class LevelManager : MonoBehaviour
 
     public void btn_Menu_Clicked()
     {
+        Time.timeScale = 1f;
         loadMainMenu();
     }
 
     public void btn_Pause_Clicked()
     {
-        // A time scale of 0 stops physics and everything scaled by deltaTime, until play sets it
-        // back to 1.
+        // A time scale of 0 stops physics and everything scaled by deltaTime, until play, menu or
+        // restart sets it back to 1.
         Time.timeScale = 0f;
     }
 
@@ -76,6 +77,7 @@ public class LevelManager : MonoBehaviour
 
     public void btn_Restart_Clicked()
     {
+        Time.timeScale = 1f;
         restartLevel();
     }
     #endregion

@@ -69,6 +69,11 @@ public class MouseDrag : MonoBehaviour
                     destroy = false;//richtig
                 }
             }
+            else
+            {
+                // Without the trail the line went with the scene, so its handler goes too.
+                SceneManager.sceneLoaded -= onLevelWasLoaded;
+            }
         }
         catch (System.Exception)
         {

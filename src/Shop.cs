@@ -154,11 +154,10 @@ public class Shop : MonoBehaviour
 
         try
         {
-            // Only bad formats are caught; a number too large for int still throws
-            // OverflowException.
+            // Bad formats and numbers too large for int are both caught.
             R = int.Parse(r);
         }
-        catch (System.FormatException)
+        catch (System.Exception)
         {
             rgb[0].text = "0";
             R = 0;
@@ -168,7 +167,7 @@ public class Shop : MonoBehaviour
         {
             G = int.Parse(g);
         }
-        catch (System.FormatException)
+        catch (System.Exception)
         {
             rgb[1].text = "0";
             G = 0;
@@ -178,7 +177,7 @@ public class Shop : MonoBehaviour
         {
             B = int.Parse(b);
         }
-        catch (System.FormatException)
+        catch (System.Exception)
         {
             rgb[2].text = "0";
             B = 0;

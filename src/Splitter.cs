@@ -40,8 +40,8 @@ public class Splitter : MonoBehaviour
             Vector3 pos11 = position + pos1 * abstand;
             Vector3 pos12 = position - pos1 * abstand;
 
-            GameObject go1 = Instantiate(go, pos11, Quaternion.Euler(currentScale));
-            GameObject go2 = Instantiate(go, pos12, Quaternion.Euler(currentScale));
+            GameObject go1 = Instantiate(go, pos11, go.transform.rotation);
+            GameObject go2 = Instantiate(go, pos12, go.transform.rotation);
             go1.SetActive(true);
             go2.SetActive(true);
 

@@ -70,11 +70,14 @@ public class WandZeichnen : MonoBehaviour
 
     void OnMouseExit()
     {
-        leftBereich = true;
-        lastColliderSpawn = Input.mousePosition;
-        // A fresh trail is started at the exit point, detaching the current trail from further
-        // movement.
-        line = Instantiate(lineObject, Camera.main.ScreenToWorldPoint(Input.mousePosition) + new Vector3(0, 0, 8), Quaternion.identity);
+        if (!leftBereich)
+        {
+            leftBereich = true;
+            lastColliderSpawn = Input.mousePosition;
+            // A fresh trail is started at the first exit point, detaching the current trail from
+            // further movement.
+            line = Instantiate(lineObject, Camera.main.ScreenToWorldPoint(Input.mousePosition) + new Vector3(0, 0, 8), Quaternion.identity);
+        }
     }
 
     public void disable()

@@ -89,7 +89,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void PauseStopsWhatMovesByDeltaTimeAndPlayAndMenuGoOn()
+    public void PauseStopsWhatMovesByDeltaTimeAndPlayMenuAndRestartGoOn()
     {
         Run.Start();
         Run.Level1_1();
@@ -103,6 +103,11 @@ public class LevelTests
         Assert.NotEqual(position, hintergrund.position);
         Run.Do("click btn_Menu");
         Assert.Equal("MainMenu", Run.Scene);
+        Run.Level1_1();
+        Run.Do("click btn_Pause", "click btn_Restart", "wait 1");
+        Assert.NotEqual(Vector3.zero, GameObject.Find("Hintergrund").transform.position);
+        Run.Do("click btn_Pause", "click btn_Menu");
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
