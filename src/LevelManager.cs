@@ -59,7 +59,7 @@ public class LevelManager : MonoBehaviour
 
     public void btn_Menu_Clicked()
     {
-        Time.timeScale = 1f;
+        btn_Play_Clicked();
         loadMainMenu();
     }
 
@@ -77,7 +77,7 @@ public class LevelManager : MonoBehaviour
 
     public void btn_Restart_Clicked()
     {
-        Time.timeScale = 1f;
+        btn_Play_Clicked();
         restartLevel();
     }
     #endregion

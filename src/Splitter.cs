@@ -21,7 +21,6 @@ public class Splitter : MonoBehaviour
         {
             GameObject go = collision.gameObject;
             Vector3 position = go.transform.position;
-            Vector3 currentScale = go.transform.localScale;
             Vector3 velo = go.GetComponent<Rigidbody2D>().velocity;
 
             Player player = go.GetComponent<Player>();
