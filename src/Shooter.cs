@@ -10,7 +10,6 @@ public class Shooter : SuperBlock
     public GameObject[] kanoneRichtung;
 
     Vector3 force;
-    Vector3[] lineTemp = new Vector3[2];
 
 
     // Start is called before the first frame update

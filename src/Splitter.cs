@@ -23,8 +23,6 @@ public class Splitter : MonoBehaviour
             Vector3 position = go.transform.position;
             Vector3 velo = go.GetComponent<Rigidbody2D>().velocity;
 
-            Player player = go.GetComponent<Player>();
-
             // Deactivating first keeps the copies from spawning inside a live ball and lets them
             // clone a known state before the original is destroyed.
             go.SetActive(false);
