@@ -115,7 +115,6 @@ namespace UnityEngine
             if (events.TryGetValue(name, out string method)) Engine.events.Add((gameObject, method));
         }
 
-        public bool GetBool(string name) => GetFloat(name) != 0f;
         public void SetFloat(string name, float value) => parameters[name] = value;
         public float GetFloat(string name) => parameters.TryGetValue(name, out float v) ? v : 0f;
         public override string ToString() => string.Join(", ", parameters.Select(p => p.Key + "=" + p.Value));

@@ -55,13 +55,10 @@ namespace UnityEngine
             vector.magnitude > maxLength ? vector.normalized * maxLength : vector;
     }
 
-    /// <summary>Keeps the angles it is given; the stand-in does not rotate anything.</summary>
+    /// <summary>The stand-in does not rotate anything; a rotation is only handed on.</summary>
     public struct Quaternion
     {
-        internal Vector3 eulerAngles;
-
         public static Quaternion identity => new Quaternion();
-        public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
     }
 
     public struct Color
