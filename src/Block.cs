@@ -17,7 +17,7 @@ public class Block : SuperBlock
     }
 
     // Update is called once per frame
-    protected new void Update()
+    protected void Update()
     {
 
     }
